@@ -38,7 +38,7 @@ public class Controllers : MonoBehaviour
             if (OVRInput.GetDown(OVRInput.RawButton.X, OVRInput.Controller.Active))
             {
                 // The point is set 2 units above the hit; a floor hit at y=0 gives y=2.
-                m_teleport.SetTeleportPosition(RayHit.point + new Vector3(0, 2, 0));
+                tp_NewPos = RayHit.point + new Vector3(0, 2, 0);
                 Debug.Log(RayHit.point);
                 Debug.Log("New Teleport point created!");
             }
