@@ -119,7 +119,12 @@ public class CottageTests
         Assert.Contains("♪ KaliaLoppu", dry);
         Assert.Contains("♪ LisaaKaliaa", p.Do("wait 5"));
 
-        Assert.DoesNotContain("Neste loppu", p.Do("send Vesipullo removeKorkki", "turn Vesipullo 180 0 0", "wait 12"));
+        p.Do("send Vesipullo removeKorkki", "turn Vesipullo 180 0 0", "wait 5.5");
+        var first = Assert.Single(GameObject.FindGameObjectsWithTag("VesiBallo"));
+        p.Do("wait 0.7");
+        Assert.True(first == null);
+        Assert.Single(GameObject.FindGameObjectsWithTag("VesiBallo"));
+        Assert.DoesNotContain("Neste loppu", p.Do("wait 12"));
         Assert.False(p.Get<Neste>("Vesipullo").isEmpty);
     }
 
