@@ -18,12 +18,13 @@ public static class Program
         while (!Host.QuitRequested && (line = Console.ReadLine()) != null) Command(line);
     }
 
-    /// <summary>Forgets the world and loads the scene of that build index.</summary>
+    /// <summary>Forgets the world, loads the scene of that build index and runs its first frame.</summary>
     public static void Start(int scene)
     {
         Host.Reset();
         Scenes.Register();
         Host.LoadScene(scene);
+        Host.Step();
     }
 
     public static GameObject Find(string name) => Host.SceneObjects.FirstOrDefault(o => o.name == name);
@@ -67,7 +68,7 @@ public static class Program
                 g.transform.parent?.GetComponent<Hand>()?.DetachObject(g);
                 Kinematic(g, false);
                 return true;
-            case "send" when w.Length <= 4:
+            case "send" when w.Length == 3 || w.Length == 4:
                 object arg = w.Length < 4 ? null : float.TryParse(w[3], NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : Find(w[3]);
                 if (w.Length == 4 && arg == null) return false;
                 g.SendMessage(w[2], arg);
@@ -110,10 +111,18 @@ public static class Program
                 .Select(m => m is FieldInfo f ? (m.Name, f.FieldType, (Func<object>)(() => f.GetValue(c)))
                     : m is PropertyInfo p && p.CanRead && p.GetIndexParameters().Length == 0 ? (m.Name, p.PropertyType, () => p.GetValue(c))
                     : (null, null, null))
-                .Where(m => m.Name != null && !(m.FieldType.Namespace ?? "").EndsWith("Events"))
-                .Select(m => m.Name + "=" + Text(m.Item3()));
+                .Where(m => m.Name != null && !IsEvent(m.FieldType))
+                .Select(m => m.Name + "=" + Value(m.Item3));
             Host.Out.WriteLine(string.Join(" ", new[] { c.GetType().Name }.Concat(parts)));
         }
+    }
+
+    static bool IsEvent(Type t) => t != null && (t.Namespace == "UnityEngine.Events" || IsEvent(t.BaseType));
+
+    static string Value(Func<object> get)
+    {
+        try { return Text(get()); }
+        catch (TargetInvocationException e) { return e.InnerException.GetType().Name; }
     }
 
     static string Text(object v) => v switch

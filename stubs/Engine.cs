@@ -16,8 +16,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Space, Escape, Return,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+        None, Space, F, P, R, T
     }
 
     public static class Input
@@ -179,7 +178,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => calls.Add(call);
         public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
     }
 
@@ -187,7 +185,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0, T1>
     {
         readonly List<UnityAction<T0, T1>> calls = new List<UnityAction<T0, T1>>();
-        public void AddListener(UnityAction<T0, T1> call) => calls.Add(call);
         public void Invoke(T0 arg0, T1 arg1) { foreach (var c in calls.ToArray()) c(arg0, arg1); }
     }
 }

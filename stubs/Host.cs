@@ -93,7 +93,7 @@ namespace UnityEngine
         internal static void PlayLater(string name, float delay) => sounds.Add((Time.time + delay, name));
 
         /// <summary>Sends a message to one component; an exception is printed and the frame goes on.</summary>
-        internal static void Send(Component c, string name, object arg)
+        internal static bool Send(Component c, string name, object arg)
         {
             var key = (c.GetType(), name);
             if (!methods.TryGetValue(key, out var m))
@@ -103,12 +103,13 @@ namespace UnityEngine
                         .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
                 methods[key] = m;
             }
-            if (m == null) return;
+            if (m == null) return false;
             var ps = m.GetParameters();
             object[] args = ps.Length == 0 ? null : new[] { arg is IConvertible && ps[0].ParameterType.IsPrimitive ? Convert.ChangeType(arg, ps[0].ParameterType) : arg };
             try { m.Invoke(c, args); }
             catch (TargetInvocationException e) { Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " in " + c.GetType().Name + "." + name); }
             catch (ArgumentException e) { Print(e.Message); }
+            return true;
         }
 
         /// <summary>Sends a message to every enabled behaviour of a live object.</summary>

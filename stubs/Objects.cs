@@ -87,8 +87,10 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null)
         {
+            bool received = false;
             foreach (var c in components.ToArray())
-                if (c is Behaviour b && !c.destroyed && b.enabled) Host.Send(c, methodName, value);
+                if (c is Behaviour b && !c.destroyed && b.enabled) received |= Host.Send(c, methodName, value);
+            if (!received) Host.Print("SendMessage " + methodName + " has no receiver!");
         }
 
         public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.name == name && o.Live);
@@ -104,7 +106,7 @@ namespace UnityEngine
         }
     }
 
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum PrimitiveType { Cylinder, Cube }
 
     public class Component : Object
     {
@@ -114,7 +116,6 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         /// <summary>Called when the component comes to exist in an active object of the scene.</summary>
         internal virtual void Wake() { }
         internal virtual void Sleep() { }
@@ -155,8 +156,6 @@ namespace UnityEngine
         public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
         public Transform parent { get => par; set => SetParent(value); }
-        public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
 
         public void SetParent(Transform p)
         {
@@ -188,7 +187,7 @@ namespace UnityEngine
             get => par is null ? lr : par.rotation * lr;
             set => lr = par is null ? value : Quaternion.Inverse(par.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
         public Vector3 lossyScale => par is null ? ls : Vector3.Scale(par.lossyScale, ls);
         public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;

@@ -6,7 +6,7 @@ using UnityEngine;
 public static class OVRInput
 {
     public enum RawButton { None, A, B, X, Y }
-    public enum Controller { None, LTouch, RTouch, Touch, Active }
+    public enum Controller { Active }
 
     static HashSet<RawButton> next = new HashSet<RawButton>(), down = new HashSet<RawButton>();
 

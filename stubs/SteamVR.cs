@@ -6,8 +6,8 @@ using UnityEngine;
 
 namespace Valve.VR
 {
-    public enum ETrackedDeviceClass { Invalid, HMD, Controller, GenericTracker, TrackingReference }
-    public enum EVRButtonId { k_EButton_System = 0, k_EButton_ApplicationMenu = 1, k_EButton_Grip = 2, k_EButton_A = 7, k_EButton_SteamVR_Trigger = 33 }
+    public enum ETrackedDeviceClass { Controller }
+    public enum EVRButtonId { k_EButton_ApplicationMenu = 1, k_EButton_A = 7, k_EButton_SteamVR_Trigger = 33 }
     public struct VRTextureBounds_t { public float uMin, vMin, uMax, vMax; }
 }
 
@@ -38,12 +38,11 @@ namespace Valve.VR.InteractionSystem
 public class SteamVR_Controller
 {
     public const int LeftIndex = 1, RightIndex = 2;
-    public enum DeviceRelation { First, Leftmost, Rightmost, FarthestLeft, FarthestRight }
+    public enum DeviceRelation { Leftmost, Rightmost }
 
     public class ButtonMask
     {
         public const ulong ApplicationMenu = 1ul << (int)Valve.VR.EVRButtonId.k_EButton_ApplicationMenu;
-        public const ulong A = 1ul << (int)Valve.VR.EVRButtonId.k_EButton_A;
         public const ulong Trigger = 1ul << (int)Valve.VR.EVRButtonId.k_EButton_SteamVR_Trigger;
     }
 
@@ -67,7 +66,7 @@ public class SteamVR_Controller
     }
 
     public static int GetDeviceIndex(DeviceRelation relation, Valve.VR.ETrackedDeviceClass deviceClass = Valve.VR.ETrackedDeviceClass.Controller, int relativeTo = 0) =>
-        relation == DeviceRelation.Leftmost || relation == DeviceRelation.FarthestLeft ? LeftIndex : RightIndex;
+        relation == DeviceRelation.Leftmost ? LeftIndex : RightIndex;
 
     /// <summary>The host presses or releases a button; it shows in the next frame.</summary>
     public static void Press(int deviceIndex, Valve.VR.EVRButtonId button, bool pressed)
@@ -100,7 +99,7 @@ public class SteamVR_TrackedCamera
     /// <summary>The headset camera: a blank frame, bounds 0–1, tracking at the origin.</summary>
     public class VideoStreamTexture
     {
-        public int users;
+        int users;
         public bool hasCamera => true;
         public bool hasTracking => true;
         public Texture2D texture { get; } = new Texture2D(640, 480);

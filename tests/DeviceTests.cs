@@ -53,10 +53,11 @@ public class DeviceTests
     [Fact]
     public void Job30_HeadsetRecentersCursorTurnsAndRenderScaleResets()
     {
-        var p = new Play(1, false);
+        var p = new Play(0);
         VRSettings.renderScale = 0.5f;
-        Assert.Contains("recentered", p.Do("press Y"));
+        p.Do("move RightHand StartButton", "press Trigger", "wait 0.02");
         Assert.Equal(1f, VRSettings.renderScale);
+        Assert.Contains("recentered", p.Do("press Y"));
         float before = p.Obj("WaitCursor").transform.eulerAngles.z;
         p.Do("wait 1");
         Assert.Equal(before - 60, p.Obj("WaitCursor").transform.eulerAngles.z, 2);

@@ -9,12 +9,10 @@ public class Play
 {
     readonly StringWriter log = new StringWriter();
 
-    /// <summary>Starts the scene and, unless told otherwise, runs its first frame.</summary>
-    public Play(int scene, bool firstFrame = true)
+    public Play(int scene)
     {
         Host.Out = log;
         Program.Start(scene);
-        if (firstFrame) Host.Step();
     }
 
     /// <summary>Runs the commands and returns what the game printed meanwhile.</summary>
