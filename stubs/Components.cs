@@ -95,11 +95,13 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        [NonSerialized] Vector3[] positions = { Vector3.zero, Vector3.zero };
+        [NonSerialized] Vector3[] points = { Vector3.zero, Vector3.zero };
         public float startWidth, endWidth;
-        public void SetPositions(Vector3[] p) => positions = (Vector3[])p.Clone();
-        public void SetPosition(int i, Vector3 p) => positions[i] = p;
-        public Vector3 GetPosition(int i) => positions[i];
+        /// <summary>The line's points, for the host to show.</summary>
+        public Vector3[] positions => (Vector3[])points.Clone();
+        public void SetPositions(Vector3[] p) => points = (Vector3[])p.Clone();
+        public void SetPosition(int i, Vector3 p) => points[i] = p;
+        public Vector3 GetPosition(int i) => points[i];
         public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
     }
 

@@ -171,7 +171,7 @@ namespace UnityEngine
 
         // ---- Instantiate ----
 
-        internal static T Clone<T>(T original) where T : Object
+        internal static T Clone<T>(T original, Vector3? position, Quaternion? rotation) where T : Object
         {
             if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
             var src = original as GameObject ?? ((Component)(Object)original).gameObject;
@@ -183,8 +183,8 @@ namespace UnityEngine
             {
                 root = CopyTree(src, null, map, pairs);
                 root.name = src.name + "(Clone)";
-                root.transform.position = src.transform.position;
-                root.transform.rotation = src.transform.rotation;
+                root.transform.position = position ?? src.transform.position;
+                root.transform.rotation = rotation ?? src.transform.rotation;
                 root.transform.localScale = src.transform.lossyScale;
                 foreach (var (from, to) in pairs) CopyFields(from, to, map);
             }

@@ -106,6 +106,15 @@ public class CottageTests
     }
 
     [Fact]
+    public void Job14_FluidCostsNoHealthWhenDeathIsOff()
+    {
+        var p = new Play(1);
+        p.Get<gameSettings>("GameSettings").isReal = false;
+        Assert.Contains("♪ VahinkoaOtetaan", p.Do("send Sytytysneste removeKorkki", "turn Sytytysneste 180 0 0", "wait 1.1", "move SytytysNesteBallo(Clone) Mouth"));
+        Assert.Equal(100f, p.Get<playerInteract>("Body").pHealt);
+    }
+
+    [Fact]
     public void Job15_BottlesPourOnlyOpenAndTippedAndLimitedOnesRunDry()
     {
         var p = new Play(1);
