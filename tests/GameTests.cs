@@ -26,6 +26,8 @@ public class GameTests
         p.Do("move LeftHand WallPad", "press A left", "wait 0.1");
         Assert.Null(p.Obj("ThrowingWall(Clone)"));
         Assert.Equal("No gaem", p.Get<TextMesh>("GameBoard").text);
+        p.Do("move LeftHand 0 1 -30", "move LeftHand WallPad");
+        Assert.NotNull(p.Obj("ThrowingWall(Clone)"));
     }
 
     [Fact]
@@ -37,6 +39,7 @@ public class GameTests
         Assert.NotNull(p.Obj("Kapula(Clone)"));
         p.Do("turn Pin7(Clone) 90 0 0", "wait 5");
         Assert.Equal(7, Score(p));
+        Assert.Equal("7", p.Get<TextMesh>("ScoreText").text);
         Assert.Equal(0f, p.Obj("Pin7(Clone)").transform.eulerAngles.x);
         p.Do("turn Pin1(Clone) 90 0 0", "turn Pin2(Clone) 0 0 90", "wait 5");
         Assert.Equal(9, Score(p));
