@@ -1,6 +1,7 @@
 // The game's three scenes, built in code as the Unity scenes would hold them: 0 the main menu,
 // 1 the cottage, 2 the death scene. Prefabs are objects marked as assets.
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Valve.VR.InteractionSystem;
 
@@ -8,9 +9,9 @@ public static class Scenes
 {
     public static void Register()
     {
-        Host.AddScene(0, MainMenu);
-        Host.AddScene(1, Cottage);
-        Host.AddScene(2, Death);
+        SceneManager.AddScene(0, MainMenu);
+        SceneManager.AddScene(1, Cottage);
+        SceneManager.AddScene(2, Death);
     }
 
     // ---- helpers ----
@@ -236,7 +237,6 @@ public static class Scenes
         neste.nesteMaara = amount;
         neste.nesteBalloPos = Child(bottle, "NesteBalloPos", 0, 0.5f, 0).transform;
         neste.nestePartikkeli = Child(bottle, "NestePartikkeli").Particles(false);
-        neste.Noniin = Sound(bottle, "Noniin");
         neste.KaliaLoppu = Sound(bottle, "KaliaLoppu");
         neste.LisaaKaliaa = Sound(bottle, "LisaaKaliaa");
         return neste;
@@ -331,7 +331,7 @@ public static class Scenes
         keys.toggleTest.AddListener(pads[0].testc);
 
         var spawner = Obj("PrizeSpawner", 8, 1, -4).AddComponent<ObjectSpawner>();
-        spawner.prefab = Prefab("Prize").Mesh();
+        spawner.prefab = Prefab("Prize");
     }
 
     static GameObject Molkky()

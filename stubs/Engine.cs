@@ -193,6 +193,11 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
+        internal static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
+
+        /// <summary>The host registers the builder of the scene with that build index.</summary>
+        public static void AddScene(int sceneBuildIndex, Action build) => builders[sceneBuildIndex] = build;
+
         /// <summary>Loads the scene of that build index at the end of the frame.</summary>
         public static void LoadScene(int sceneBuildIndex) => Host.RequestScene(sceneBuildIndex);
     }

@@ -18,7 +18,6 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Component> components = new List<Component>();
         internal static int suspended;
-        static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         static readonly List<(float time, Object obj)> destroys = new List<(float, Object)>();
         static readonly List<(float time, string name)> sounds = new List<(float, string)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -35,7 +34,7 @@ namespace UnityEngine
             foreach (var c in components) c.destroyed = true;
             objects = new List<GameObject>();
             components = new List<Component>();
-            destroys.Clear(); sounds.Clear(); scenes.Clear();
+            destroys.Clear(); sounds.Clear(); SceneManagement.SceneManager.builders.Clear();
             sceneToLoad = null; QuitRequested = false; suspended = 0;
             Time.time = 0; Input.Reset(); Physics.Reset();
             SteamVR_Controller.Reset(); OVRInput.Reset();
@@ -43,8 +42,6 @@ namespace UnityEngine
             VR.VRSettings.renderScale = 1f;
             Random.rng = new System.Random(1);
         }
-
-        public static void AddScene(int index, Action build) => scenes[index] = build;
 
         /// <summary>Marks a GameObject as an asset (a prefab): out of the scene, silent and unfound.</summary>
         public static GameObject MakeAsset(GameObject g) { g.asset = true; return g; }
@@ -56,7 +53,7 @@ namespace UnityEngine
         {
             foreach (var o in objects.ToArray())
                 if (!o.destroyed && o.transform.parent is null && !o.kept && !o.asset) DestroyNow(o);
-            if (!scenes.TryGetValue(index, out var build)) { Print("no scene " + index); return; }
+            if (!SceneManagement.SceneManager.builders.TryGetValue(index, out var build)) { Print("no scene " + index); return; }
             suspended++;
             int first = objects.Count;
             try { build(); } finally { suspended--; }
