@@ -19,7 +19,7 @@ namespace UnityEngine
         internal static List<Component> components = new List<Component>();
         internal static int suspended;
         static readonly List<(float time, Object obj)> destroys = new List<(float, Object)>();
-        static readonly List<(float time, string name)> sounds = new List<(float, string)>();
+        static readonly List<(float time, Component source)> sounds = new List<(float, Component)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int? sceneToLoad;
         static long counter;
@@ -74,7 +74,7 @@ namespace UnityEngine
             foreach (var b in Behaviours()) if (b.started) Send(b, "FixedUpdate", null);
             Physics.Step();
             foreach (var b in Behaviours()) if (b.started) Send(b, "Update", null);
-            foreach (var s in sounds.Where(s => s.time <= Time.time + 1e-4f).ToArray()) { sounds.Remove(s); Print("♪ " + s.name); }
+            foreach (var s in sounds.Where(s => s.time <= Time.time + 1e-4f).ToArray()) { sounds.Remove(s); if (s.source) Print("♪ " + s.source.name); }
             foreach (var d in destroys.Where(d => d.time <= Time.time + 1e-4f).ToArray()) { destroys.Remove(d); DestroyNow(d.obj); }
             if (sceneToLoad is int i) { sceneToLoad = null; LoadScene(i); }
         }
@@ -87,7 +87,7 @@ namespace UnityEngine
 
         static bool Ready(Behaviour b) => !b.destroyed && b.awoken && b.enabled && b.gameObject.Live;
 
-        internal static void PlayLater(string name, float delay) => sounds.Add((Time.time + delay, name));
+        internal static void PlayLater(Component source, float delay) => sounds.Add((Time.time + delay, source));
 
         /// <summary>Sends a message to one component; an exception is printed and the frame goes on.</summary>
         internal static bool Send(Component c, string name, object arg)

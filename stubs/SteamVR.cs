@@ -18,7 +18,7 @@ namespace Valve.VR.InteractionSystem
     {
         public void Play() => Host.Print("♪ " + name);
         public void PlayOneShotSound() => Play();
-        public void PlayWithDelay(float delayTime) => Host.PlayLater(name, delayTime);
+        public void PlayWithDelay(float delayTime) => Host.PlayLater(this, delayTime);
     }
 
     public class Hand : MonoBehaviour
