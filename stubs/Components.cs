@@ -122,8 +122,8 @@ namespace UnityEngine
         public bool isPlaying => playing && gameObject.Live;
         public void Play() => playing = true;
         public void Stop() => playing = false;
-        internal override void Wake() { if (playOnAwake) playing = true; }
-        internal override void Sleep() => playing = false;
+        internal override void Activated() { if (playOnAwake) playing = true; }
+        internal override void Deactivated() => playing = false;
 
         /// <summary>One event for each collider of other that this system's box overlaps.</summary>
         public int GetCollisionEvents(GameObject other, List<ParticleCollisionEvent> events)

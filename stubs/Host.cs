@@ -129,13 +129,13 @@ namespace UnityEngine
         {
             if (suspended > 0) return;
             foreach (var o in Tree(g, true).ToArray())
-                foreach (var c in o.components.ToArray()) if (!c.destroyed && o.Live) c.Wake();
+                foreach (var c in o.components.ToArray()) if (!c.destroyed && o.Live) c.Activated();
         }
 
         internal static void Deactivate(GameObject g)
         {
             foreach (var o in Tree(g, true).ToArray())
-                foreach (var c in o.components.ToArray()) if (!c.destroyed) c.Sleep();
+                foreach (var c in o.components.ToArray()) if (!c.destroyed) c.Deactivated();
         }
 
         internal static void Destroy(Object obj, float t)
@@ -159,7 +159,7 @@ namespace UnityEngine
             }
             else if (obj is Component c)
             {
-                if (c.gameObject.Live) c.Sleep();
+                if (c.gameObject.Live) c.Deactivated();
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
@@ -217,7 +217,7 @@ namespace UnityEngine
         {
             for (var t = type; t != null && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly) yield return f;
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly) yield return f;
         }
 
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
@@ -252,7 +252,7 @@ namespace UnityEngine
                 var t = f.FieldType;
                 if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                 else if (t == typeof(string)) f.SetValue(c, "");
-                else if (!typeof(Object).IsAssignableFrom(t) && t.IsClass && t.IsSerializable && t.GetConstructor(Type.EmptyTypes) != null)
+                else if (!typeof(Object).IsAssignableFrom(t) && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null)
                     f.SetValue(c, Activator.CreateInstance(t));
             }
         }

@@ -75,7 +75,7 @@ namespace UnityEngine
             components.Add(c);
             Host.components.Add(c);
             Host.InitSerialized(c);
-            if (Host.suspended == 0 && Live) c.Wake();
+            if (Host.suspended == 0 && Live) c.Activated();
             return c;
         }
 
@@ -111,8 +111,8 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         /// <summary>Called when the component comes to exist in an active object of the scene.</summary>
-        internal virtual void Wake() { }
-        internal virtual void Sleep() { }
+        internal virtual void Activated() { }
+        internal virtual void Deactivated() { }
     }
 
     public class Behaviour : Component
@@ -129,12 +129,12 @@ namespace UnityEngine
                 Host.Send(this, value ? "OnEnable" : "OnDisable", null);
             }
         }
-        internal override void Wake()
+        internal override void Activated()
         {
             if (!awoken) { awoken = true; Host.Send(this, "Awake", null); }
             if (enabled && !destroyed) Host.Send(this, "OnEnable", null);
         }
-        internal override void Sleep() { if (enabled && awoken) Host.Send(this, "OnDisable", null); }
+        internal override void Deactivated() { if (enabled && awoken) Host.Send(this, "OnDisable", null); }
     }
 
     public class MonoBehaviour : Behaviour { }
