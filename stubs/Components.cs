@@ -30,7 +30,7 @@ namespace UnityEngine
         public bool isTrigger;
         public bool enabled { get => enabledFlag; set => enabledFlag = value; }
         /// <summary>The Rigidbody on this object or the nearest parent.</summary>
-        public Rigidbody attachedRigidbody
+        internal Rigidbody attachedRigidbody
         {
             get
             {

@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         public static float deltaTime => Host.FrameTime;
         public static float smoothDeltaTime => Host.FrameTime;
-        public static float time { get; internal set; }
+        internal static float time;
     }
 
     public enum KeyCode
@@ -163,8 +163,6 @@ namespace UnityEngine
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     [Serializable]
     public class UnityEvent
@@ -174,18 +172,18 @@ namespace UnityEngine.Events
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
 
+    /// <summary>The scenes wire no listener to these, so Invoke reaches none.</summary>
     [Serializable]
     public class UnityEvent<T0>
     {
-        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
+        public void Invoke(T0 arg0) { }
     }
 
+    /// <summary>The scenes wire no listener to these, so Invoke reaches none.</summary>
     [Serializable]
     public class UnityEvent<T0, T1>
     {
-        readonly List<UnityAction<T0, T1>> calls = new List<UnityAction<T0, T1>>();
-        public void Invoke(T0 arg0, T1 arg1) { foreach (var c in calls.ToArray()) c(arg0, arg1); }
+        public void Invoke(T0 arg0, T1 arg1) { }
     }
 }
 

@@ -132,6 +132,6 @@ namespace UnityEngine
         public static int Range(int min, int max) => rng.Next(min, max);
     }
 
-    public struct Rect { public float x, y, width, height; }
-    public struct LayerMask { public int value; }
+    public struct Rect { }
+    public struct LayerMask { }
 }
