@@ -31,11 +31,11 @@ public class Kirves : MonoBehaviour {
                 //Jos collidaaja = "puun pala" on "palanut" = "burn.cs" -> true
                 if (other.GetComponent<burn>().burned)
                 {
-                    //"Puun paloille" vaihdetaan shader/material -> musta
-                    halkoPieces.GetComponent<MeshRenderer>().material.color = Color.black;
-
                     //Luodaan partikkelit alkuperäiselle collideri paikalle
-                    Instantiate(halkoPieces, other.transform.position, Quaternion.identity);
+                    GameObject pieces = Instantiate(halkoPieces, other.transform.position, Quaternion.identity);
+
+                    //"Puun paloille" vaihdetaan shader/material -> musta
+                    pieces.GetComponent<MeshRenderer>().material.color = Color.black;
                 }
                 else
                 {

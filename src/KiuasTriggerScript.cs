@@ -47,7 +47,7 @@ public class KiuasTriggerScript : MonoBehaviour
                 isHoyry = true;
                 kiuasHoyry.GetComponent<ParticleSystem>().Play();
                 GetComponent<PlaySound>().PlayOneShotSound();
-                Destroy(other);
+                Destroy(other.gameObject);
             }
             else if (other.tag == "Untagged") // any other object collides with kiuas
             {

@@ -3,6 +3,7 @@ using UnityEngine;
 public class Mittari : MonoBehaviour
 {
     float mittari;
+    Vector3 asento; // The dial's rotation as placed; only its x turns.
     [Range(0f, 100f)]
     public float lampo = 0f;
 
@@ -10,6 +11,7 @@ public class Mittari : MonoBehaviour
     void Start()
     {
         mittari = lampo;
+        asento = transform.eulerAngles;
     }
 
     // Update is called once per frame
@@ -19,6 +21,6 @@ public class Mittari : MonoBehaviour
         // -100°.
         mittari = lampo * -2f + 100;
         /* Rotate dial dependent of temperature */
-        transform.rotation = Quaternion.Euler(mittari, transform.rotation.y, transform.rotation.z);
+        transform.rotation = Quaternion.Euler(mittari, asento.y, asento.z);
     }
 }

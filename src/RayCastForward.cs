@@ -121,7 +121,7 @@ public class RayCastForward : MonoBehaviour {
     }
     void toggleLaser()
     {
-        isLaserOn = !isLaserOn;
+        isLaserOn = !laserLineRenderer.enabled;
         if (isLaserOn)
         {
             laserLineRenderer.enabled = true;

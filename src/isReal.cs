@@ -8,8 +8,9 @@ public class isReal : MonoBehaviour
 
     void Awake()
     {
-        // A gameSettings must be in the loaded scene, or this throws.
-        IsReal = FindObjectOfType<gameSettings>().isReal;
+        // The lasting gameSettings when there is one, not a copy in this scene that is about to go;
+        // else one must be in the loaded scene, or this throws.
+        IsReal = (gameSettings.instance != null ? gameSettings.instance : FindObjectOfType<gameSettings>()).isReal;
     }
 
     // Start is called before the first frame update

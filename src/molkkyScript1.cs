@@ -61,7 +61,7 @@ public class molkkyScript1 : GameName {
         gameGo = true;
 	}
 	
-    void FixedUpdate () {
+    void Update () {
         // P sets the score straight to 50, so the next tick fires the victory branch.
         if (Input.GetKeyDown(KeyCode.P))
         {
@@ -90,7 +90,7 @@ public class molkkyScript1 : GameName {
             }
             else
             {
-                // Points found by checkHit are added here, one physics step later, so the
+                // Points found by checkHit are added here, one frame later, so the
                 // overshoot rule below sees the new total.
                 if (changeScore > 0)
                 {
@@ -111,8 +111,7 @@ public class molkkyScript1 : GameName {
                     checkHit();
                     CheckRate = mxfps;
                 }
-                // FixedUpdate reads Time.deltaTime as the fixed timestep, so the countdown runs in
-                // physics time.
+                // The countdown runs in seconds of game time.
                 CheckRate -= Time.deltaTime;
             }
             player.GetComponent<PlayerScore>().UpdateScore(Score);
@@ -132,14 +131,11 @@ public class molkkyScript1 : GameName {
         //Tarkistaa onko pelinappula liikkeessä tai tärisemässä
         for (int i = 0; i < target.Length; i++)
         {
-            // A pin counts as moving only when both x and z velocity are at least 0.3 in the
-            // positive direction.
-            if(target[i].GetComponent<Rigidbody>().velocity.x >= 0.3)
+            // A pin counts as moving when its x or z velocity is at least 0.3 either way.
+            if(Mathf.Abs(target[i].GetComponent<Rigidbody>().velocity.x) >= 0.3
+                || Mathf.Abs(target[i].GetComponent<Rigidbody>().velocity.z) >= 0.3)
             {
-                if(target[i].GetComponent<Rigidbody>().velocity.z >= 0.3)
-                {
-                    move = true;   
-                }
+                move = true;   
             }
 
             //Tarkistaa onko pelinappulat hiemn kaatuneet

@@ -123,7 +123,7 @@ public class throwingWallScript : GameName {
 
 
         //peli nollataan painamalla r
-        if (Input.GetKey(KeyCode.R))
+        if (Input.GetKeyDown(KeyCode.R))
         {
             Score = 0;
             OnScoreUpdated.Invoke(Score);

@@ -87,8 +87,14 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField] Material shared;
+        [NonSerialized] Material own;
         public bool enabled { get => enabledFlag; set => enabledFlag = value; }
-        public Material material { get => shared ??= new Material("Default"); set => shared = value; }
+        /// <summary>This renderer's own copy of its material, made on first use; copies share it until then.</summary>
+        public Material material
+        {
+            get => own ??= shared = shared == null ? new Material("Default") : new Material(shared);
+            set => own = shared = value;
+        }
     }
 
     public class MeshRenderer : Renderer { }

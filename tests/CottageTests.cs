@@ -175,6 +175,8 @@ public class CottageTests
         p.Get<burn>("Halko").burned = true;
         p.Do("grab Axe right", "move RightHand Halko");
         Assert.Equal(Color.black, p.Get<MeshRenderer>("HalkoPieces(Clone)").material.color);
+        var later = Object.Instantiate(Object.FindObjectOfType<Kirves>().halkoPieces);
+        Assert.NotEqual(Color.black, later.GetComponent<MeshRenderer>().material.color);
     }
 
     [Fact]

@@ -32,7 +32,7 @@ public class DeviceTests
         p.Do("move RightController 4 1.5 40", "press X");
         Assert.False(p.Obj("RuleBoard").activeSelf);
         Assert.Contains("No point to teleport!", p.Do("move RightController 0 1.5 30", "press X"));
-        p.Do("press Y", "press Y");
+        p.Do("press Y");
         Assert.False(p.Get<LineRenderer>("RightController").enabled);
     }
 

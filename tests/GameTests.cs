@@ -37,7 +37,11 @@ public class GameTests
         p.Do("key T", "wait 0.1");
         Assert.NotNull(p.Obj("Pin12(Clone)"));
         Assert.NotNull(p.Obj("Kapula(Clone)"));
+        p.Get<Rigidbody>("Pin8(Clone)").velocity = new Vector3(-1, 0, 0);
         p.Do("turn Pin7(Clone) 90 0 0", "wait 5");
+        Assert.Equal(0, Score(p));
+        p.Get<Rigidbody>("Pin8(Clone)").velocity = Vector3.zero;
+        p.Do("wait 5");
         Assert.Equal(7, Score(p));
         Assert.Equal("7", p.Get<TextMesh>("ScoreText").text);
         Assert.Equal(0f, p.Obj("Pin7(Clone)").transform.eulerAngles.x);

@@ -17,6 +17,11 @@ public class SaunaTests
         Assert.Contains("Kiuas is on!", lit);
         Assert.Equal(30f, stove.curTemp);
         Assert.Equal(70f, p.Obj("Mittari").transform.eulerAngles.x, 2);
+        var dial = new GameObject("Dial");
+        dial.transform.rotation = Quaternion.Euler(0, 90, 0);
+        dial.AddComponent<Mittari>().lampo = 50;
+        p.Do("wait 0.1");
+        Assert.Equal(90f, dial.transform.eulerAngles.y, 2);
         p.Do("turn SaunaDoor 0 90 0", "wait 0.02");
         Assert.Equal(60f, stove.maxTemp);
         Assert.Contains("♪ HalotVahissa", p.Do("wait 120"));
@@ -52,7 +57,8 @@ public class SaunaTests
     {
         var p = new Play(1);
         p.Do("turn Kauha 180 0 0", "wait 2.2");
-        Assert.Equal(2, GameObject.FindGameObjectsWithTag("VesiBallo").Length);
+        var balls = GameObject.FindGameObjectsWithTag("VesiBallo");
+        Assert.Equal(2, balls.Length);
         Assert.False(p.Get<MeshRenderer>("WaterInKauha").enabled);
         Assert.Contains("♪ KauhaAanet", p.Do("move Kauha Sanko"));
         Assert.True(p.Get<MeshRenderer>("WaterInKauha").enabled);
@@ -63,10 +69,11 @@ public class SaunaTests
         stove.curTemp = 60;
         Assert.Contains("♪ KiuasTrigger", p.Do("move VesiBallo(Clone) 0 1 -40", "move VesiBallo(Clone) KiuasTrigger"));
         Assert.True(p.Get<ParticleSystem>("KiuasHoyry").isPlaying);
+        Assert.True(ball == null);
         p.Do("wait 1.1");
         Assert.True(stove.curTemp >= 65f);
         p.Do("wait 5");
-        Assert.True(ball == null);
+        Assert.True(balls[1] == null);
     }
 
     [Fact]
