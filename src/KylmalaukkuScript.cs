@@ -8,7 +8,7 @@ public class KylmalaukkuScript : MonoBehaviour
 {
     public Transform MakSpawnPos, TolkSpawnPos;
     public GameObject tempmak, temptolk;
-    private bool spwnm = false, spwno = false;
+    private bool spawnMakkara = false, spawnOlut = false;
 
     private float timer = 2.0f;
     private float makkaratimer = 5.0f;
@@ -23,26 +23,26 @@ public class KylmalaukkuScript : MonoBehaviour
     {
         // Both kinds share one 2 second countdown, so a pack and a beer taken together respawn on
         // the same tick.
-        if (spwnm || spwno)
+        if (spawnMakkara || spawnOlut)
         {
             if (timer <= 0.0f)
             {
                 timer = 2.0f;
-                if (spwnm)
+                if (spawnMakkara)
                 {
                     GameObject tempObj = Instantiate(tempmak) as GameObject;
                     tempObj.transform.position = MakSpawnPos.position;
                     // Rotate is relative, so the pack ends up turned 90 degrees about Z from the
                     // prefab's rotation.
                     tempObj.transform.Rotate(new Vector3(0, 0, 90));
-                    spwnm = false;
+                    spawnMakkara = false;
                 }
 
-                if (spwno) 
+                if (spawnOlut) 
                 {
                     GameObject tempObj = Instantiate(temptolk) as GameObject;
                     tempObj.transform.position = TolkSpawnPos.position;
-                    spwno = false;
+                    spawnOlut = false;
                 }
             }
             else
@@ -58,9 +58,9 @@ public class KylmalaukkuScript : MonoBehaviour
             makkaratimer = 5.0f;
             if (GameObject.FindGameObjectWithTag("MakkaraPaketti") == null)
             {
-                if (!spwnm)
+                if (!spawnMakkara)
                 {
-                    spwnm = true;
+                    spawnMakkara = true;
                 }
             }
         }
@@ -75,12 +75,12 @@ public class KylmalaukkuScript : MonoBehaviour
         if (other.tag == "MakkaraPaketti")
         {
             Debug.Log("MakkaraPaketti leaves laukku");
-            spwnm = true;
+            spawnMakkara = true;
         }
         if (other.tag == "Olut")
         {
             Debug.Log("Olut leaves laukku");
-            spwno = true;
+            spawnOlut = true;
         }
         if (other.tag == "axeCut")
         {

@@ -57,8 +57,8 @@ public class Neste : MonoBehaviour
                 /* Spawn a drinkable balloon */
                 if (nesteBalloTimer <= 0)
                 {
-                    GameObject croc = Instantiate(nesteBallo);
-                    croc.transform.position = nesteBalloPos.position;
+                    GameObject ballo = Instantiate(nesteBallo);
+                    ballo.transform.position = nesteBalloPos.position;
                     // The first balloon appears after the initial 1 s, then one every 5 s while
                     // pouring.
                     nesteBalloTimer = 5;
@@ -74,8 +74,8 @@ public class Neste : MonoBehaviour
                 /* Spawn a drinkable balloon */
                 if (nesteBalloTimer <= 0)
                 {
-                    GameObject croc = Instantiate(nesteBallo);
-                    croc.transform.position = nesteBalloPos.position;
+                    GameObject ballo = Instantiate(nesteBallo);
+                    ballo.transform.position = nesteBalloPos.position;
                     nesteBalloTimer = 5;
                 }
                 /* You drink 5 cl every given time (1s) of drink time. E.g. you drink 25 cl for 5 seconds as default */

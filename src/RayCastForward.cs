@@ -104,14 +104,14 @@ public class RayCastForward : MonoBehaviour {
             Teleporter.teleport();
         }
     }
-    void ShootLaserFromTargetPosition(Vector3 targetPosition, Vector3 direction, float lenght)
+    void ShootLaserFromTargetPosition(Vector3 targetPosition, Vector3 direction, float length)
     {
         Ray ray = new Ray(targetPosition, direction);
         RaycastHit raycastHit;
         // Default end is full length along the direction; a hit within range shortens it.
-        Vector3 endPosition = targetPosition + (lenght * direction);
+        Vector3 endPosition = targetPosition + (length * direction);
 
-        if (Physics.Raycast(ray, out raycastHit, lenght))
+        if (Physics.Raycast(ray, out raycastHit, length))
         {
             endPosition = raycastHit.point;
         }

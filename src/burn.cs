@@ -96,10 +96,10 @@ public class burn : MonoBehaviour {
     {
         if (other.tag == "Rilli")
         {
-            RilliScript otherb = other.GetComponent<RilliScript>();
+            RilliScript rilli = other.GetComponent<RilliScript>();
 
             // Food catches fire only from a grill that is lit at contact.
-            if (otherb.isOn == true)
+            if (rilli.isOn == true)
             {
                 burning = true;
                 Fire.SetActive(true);

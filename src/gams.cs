@@ -7,7 +7,7 @@ public class gams : MonoBehaviour {
     public GameObject[] miniGames;
     public string tagName;
 
-    private GameObject crntGame;
+    private GameObject currentGame;
 
     private GameObject[] childrens;
 
@@ -48,7 +48,7 @@ public class gams : MonoBehaviour {
             GetComponent<Valve.VR.InteractionSystem.PlaySound>().PlayOneShotSound();
 
             // t must be a valid miniGames index.
-            crntGame = Instantiate(miniGames[t]);
+            currentGame = Instantiate(miniGames[t]);
             curGamID = t;
             activeGame = true;
 
@@ -82,7 +82,7 @@ public class gams : MonoBehaviour {
     public string getCurrentGame()
     {
         // Needs a spawned game holding GameName.
-        return crntGame.GetComponent<GameName>().getName();
+        return currentGame.GetComponent<GameName>().getName();
     }
 
 }

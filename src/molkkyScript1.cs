@@ -28,7 +28,7 @@ public class molkkyScript1 : GameName {
     /// Holds the configured check interval so CheckRate can be refilled after each countdown
     /// reaches zero.
     /// </summary>
-    float mxfps;
+    float maxRate;
     /// <summary>
     /// The spawn layout, the falling and fallen arrays and loc all assume exactly twelve pins.
     /// </summary>
@@ -53,7 +53,7 @@ public class molkkyScript1 : GameName {
         target = new GameObject[targetCount];
         // Copy the interval before CheckRate starts counting down, otherwise the refill value
         // would be lost.
-        mxfps = CheckRate;
+        maxRate = CheckRate;
 
         player = GameObject.FindGameObjectWithTag("Player");
 
@@ -70,7 +70,7 @@ public class molkkyScript1 : GameName {
         }
         if (Input.GetKeyDown(KeyCode.R))
         {
-            rstrt();
+            resetPins();
             Score = 0;
             OnScoreUpdated.Invoke(Score);
             onReset.Invoke();
@@ -109,7 +109,7 @@ public class molkkyScript1 : GameName {
                 if (CheckRate <= 0)
                 {
                     checkHit();
-                    CheckRate = mxfps;
+                    CheckRate = maxRate;
                 }
                 // The countdown runs in seconds of game time.
                 CheckRate -= Time.deltaTime;
@@ -126,7 +126,7 @@ public class molkkyScript1 : GameName {
     void checkHit()
     {
         int touched = 0;
-        int tochind = 0;
+        int pinNumber = 0;
         move = false;
         //Tarkistaa onko pelinappula liikkeessä tai tärisemässä
         for (int i = 0; i < target.Length; i++)
@@ -168,7 +168,7 @@ public class molkkyScript1 : GameName {
                         falling[i] = false;
 
                         // If only one pin fell this holds its number, e.g. index 6 gives 7 points.
-                        tochind = i + 1;
+                        pinNumber = i + 1;
                     }
                 }
             }
@@ -182,7 +182,7 @@ public class molkkyScript1 : GameName {
         }
         else if(touched == 1)
         {
-            changeScore += tochind;
+            changeScore += pinNumber;
             touched = 0;
             rot();
         }
@@ -375,7 +375,7 @@ public class molkkyScript1 : GameName {
         }
     }
 
-    void rstrt()
+    void resetPins()
     {
         for(int i = 0; i < target.Length; i++)
         {

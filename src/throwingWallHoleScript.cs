@@ -35,16 +35,16 @@ public class throwingWallHoleScript : MonoBehaviour {
 	}
 
     //Kun heititävä osuu aukkoon
-    void OnTriggerEnter(Collider some)
+    void OnTriggerEnter(Collider other)
     {
         // Only non-kinematic bodies score, so an item held in hand does not count; the entering
         // collider must have a Rigidbody.
-        if (!some.GetComponent<Rigidbody>().isKinematic)
+        if (!other.GetComponent<Rigidbody>().isKinematic)
         {
             //Liikkeen pysäytys, siirtää takaisin aloituspisteeseen
-            some.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
-            some.gameObject.transform.position = spawnLocation.transform.position;
-            some.gameObject.transform.rotation = spawnLocation.transform.rotation;
+            other.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
+            other.gameObject.transform.position = spawnLocation.transform.position;
+            other.gameObject.transform.rotation = spawnLocation.transform.rotation;
             // Score is replaced, not added, so several hits between polls count once.
             addScore = PointValue;
         }

@@ -14,7 +14,7 @@ public class throwingWallScript : GameName {
     public GameObject[] throwItems;
 
     //Rekisteröi aukot kentälle spawn
-    throwingWallHoleScript[] test;
+    throwingWallHoleScript[] holes;
     GameObject[] targets;
 
     //2 vaihtoehto itemille
@@ -94,15 +94,15 @@ public class throwingWallScript : GameName {
         }
 
         //Haetaan levelistä ja asetetaan aukkoihin lähtöpaikka, default = itemspawn, jos ei asetettu aukkoon.
-        test = FindObjectsOfType<throwingWallHoleScript>();
-        targets = new GameObject[test.Length];
+        holes = FindObjectsOfType<throwingWallHoleScript>();
+        targets = new GameObject[holes.Length];
 
-        for(int b = 0; b < test.Length; b++)
+        for(int b = 0; b < holes.Length; b++)
         {
-            targets[b] = test[b].gameObject;
-            if(test[b].spawnLocation == null && itemSpawn)
+            targets[b] = holes[b].gameObject;
+            if(holes[b].spawnLocation == null && itemSpawn)
             {
-                test[b].spawnLocation = itemSpawn.gameObject;
+                holes[b].spawnLocation = itemSpawn.gameObject;
             }
         }
 
