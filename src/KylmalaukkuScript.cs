@@ -30,7 +30,7 @@ public class KylmalaukkuScript : MonoBehaviour
                 timer = 2.0f;
                 if (spawnMakkara)
                 {
-                    GameObject tempObj = Instantiate(tempmak) as GameObject;
+                    GameObject tempObj = Instantiate(tempmak);
                     tempObj.transform.position = MakSpawnPos.position;
                     // Rotate is relative, so the pack ends up turned 90 degrees about Z from the
                     // prefab's rotation.
@@ -40,7 +40,7 @@ public class KylmalaukkuScript : MonoBehaviour
 
                 if (spawnOlut) 
                 {
-                    GameObject tempObj = Instantiate(temptolk) as GameObject;
+                    GameObject tempObj = Instantiate(temptolk);
                     tempObj.transform.position = TolkSpawnPos.position;
                     spawnOlut = false;
                 }

@@ -44,7 +44,6 @@ public class RayCastForward : MonoBehaviour {
 
 
         RaycastHit hit;
-        float distance;
         // Length 10 here only scales the debug ray; Raycast normalizes direction, so this hit has
         // unlimited range.
         Vector3 forward = this.transform.TransformDirection(Vector3.forward) * 10;
@@ -52,7 +51,6 @@ public class RayCastForward : MonoBehaviour {
         // On a miss, hit keeps its default with a null collider, which the X branch checks.
         if (Physics.Raycast(this.transform.position, forward, out hit))
         {
-            distance = hit.distance;
             // On a miss, HitPosition keeps the last hit, used only by branches that require a
             // current hit.
             HitPosition = hit.point;
@@ -80,9 +78,8 @@ public class RayCastForward : MonoBehaviour {
             {
                 
 
-                GameObject test2 = hit.transform.gameObject;
                 // The UI-tagged object must carry a UIElement.
-                test2.GetComponent<UIElement>().Toggle();
+                hit.transform.gameObject.GetComponent<UIElement>().Toggle();
             }
             else if (hit.collider.gameObject.tag == "Telepoint")
             {

@@ -19,7 +19,7 @@ public class burn : MonoBehaviour {
         if (Fire != null)
         {
             // Replaces the prefab reference with its own copy so each food item has separate fire.
-            Fire = (GameObject)Instantiate(Fire);
+            Fire = Instantiate(Fire);
             Fire.transform.SetParent(this.transform);
             Fire.transform.position = this.transform.TransformPoint(0, 0, 0);
             Fire.SetActive(false);

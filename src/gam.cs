@@ -32,7 +32,7 @@ public class gam : MonoBehaviour {
         if (other.tag == tagn)
         {
             // A on the leftmost controller while inside removes the current game.
-            if (SteamVR_Controller.Input((int)SteamVR_Controller.GetDeviceIndex(SteamVR_Controller.DeviceRelation.Leftmost, Valve.VR.ETrackedDeviceClass.Controller, 0)).GetPressDown(Valve.VR.EVRButtonId.k_EButton_A))
+            if (SteamVR_Controller.Input(SteamVR_Controller.GetDeviceIndex(SteamVR_Controller.DeviceRelation.Leftmost, Valve.VR.ETrackedDeviceClass.Controller, 0)).GetPressDown(Valve.VR.EVRButtonId.k_EButton_A))
             {
                 FindObjectOfType<gams>().despawnGame();
             }

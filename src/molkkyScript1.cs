@@ -408,7 +408,6 @@ public class molkkyScript1 : GameName {
     //Debug
     private float getScore()
     {
-        float s = Score;
-        return s;
+        return Score;
     }
 }

@@ -25,7 +25,7 @@ public class restart : MonoBehaviour {
 
             // Either controller's trigger works; GetPressDown fires only on the frame the press
             // begins, so holding the trigger reloads once, not every stay frame.
-            if (SteamVR_Controller.Input((int)SteamVR_Controller.GetDeviceIndex(SteamVR_Controller.DeviceRelation.Rightmost, Valve.VR.ETrackedDeviceClass.Controller, 0)).GetPressDown(SteamVR_Controller.ButtonMask.Trigger) || SteamVR_Controller.Input((int)SteamVR_Controller.GetDeviceIndex(SteamVR_Controller.DeviceRelation.Leftmost, Valve.VR.ETrackedDeviceClass.Controller, 0)).GetPressDown(SteamVR_Controller.ButtonMask.Trigger)) {
+            if (SteamVR_Controller.Input(SteamVR_Controller.GetDeviceIndex(SteamVR_Controller.DeviceRelation.Rightmost, Valve.VR.ETrackedDeviceClass.Controller, 0)).GetPressDown(SteamVR_Controller.ButtonMask.Trigger) || SteamVR_Controller.Input(SteamVR_Controller.GetDeviceIndex(SteamVR_Controller.DeviceRelation.Leftmost, Valve.VR.ETrackedDeviceClass.Controller, 0)).GetPressDown(SteamVR_Controller.ButtonMask.Trigger)) {
                 SceneManager.LoadScene(sceneID);
             }
         }

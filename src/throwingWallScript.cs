@@ -158,7 +158,6 @@ public class throwingWallScript : GameName {
     //Debug
     private int getScore()
     {
-        int s = Score;
-        return s;
+        return Score;
     }
 }
