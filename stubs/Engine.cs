@@ -27,7 +27,6 @@ namespace UnityEngine
         internal static void Advance() { up = down; down = next; next = new HashSet<KeyCode>(); }
         internal static void Reset() { next.Clear(); down.Clear(); up.Clear(); }
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKey(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
     }
 
